@@ -2,7 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Threading.Tasks;
+using System.Threading;
 
 namespace UnityEngine {
 	public class Debug {
@@ -40,7 +40,10 @@ namespace UnityEngine {
 		}
 
 		public void Invoke(string methodName, float time) {
-			Task.Delay((int)(time * 1000)).ContinueWith(task => FindMethod(methodName).Invoke(this, null));
+			new Thread(() => {
+				Thread.Sleep((int)(time * 1000));
+				FindMethod(methodName).Invoke(this, null);
+			}).Start();
 		}
 	}
 

@@ -101,7 +101,7 @@ public class ScriptTests {
 		game.SendMessage("OnLevelWasLoaded", 0);
 		Application.loadedLevelName = "LevelResult";
 		game.SendMessage("OnLevelWasLoaded", 0);
-		Thread.Sleep(2100);
+		Thread.Sleep(2500);
 		Assert.Equal("Play Games: progress 100 on YOUR_ACHIEVEMENT_ID_1\nPlay Games: score 7 on YOUR_LEADERBOARD_ID\n", output.ToString());
 	}
 
